@@ -1,0 +1,60 @@
+namespace BookSales.DataAccess
+{
+    using BookSales.Business;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+
+    public class AdministratorDAO
+    {
+        private string strSql;
+
+        private static string Escape(string value)
+        {
+            return (value ?? "").Replace("'", "''");
+        }
+
+        public Administrator GetAdministrator(string no)
+        {
+            this.strSql = "select * from Administrator Where AdminNo = '" + Escape(no) + "'";
+            DataSet set = SqlHelper.ExecuteDataSet(this.strSql);
+            if ((set != null) && (set.Tables[0].Rows.Count != 0))
+            {
+                return this.RowToObject(set.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public Administrator GetAdministrator(string no, string pwd)
+        {
+            this.strSql = "select * from Administrator Where AdminNo = '" + Escape(no) + "' and Password = '" + Escape(pwd) + "'";
+            DataSet set = SqlHelper.ExecuteDataSet(this.strSql);
+            if ((set != null) && (set.Tables[0].Rows.Count != 0))
+            {
+                return this.RowToObject(set.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public List<Administrator> GetAdministrators()
+        {
+            List<Administrator> list = new List<Administrator>();
+            this.strSql = "select * from Administrator";
+            foreach (DataRow row in SqlHelper.ExecuteDataSet(this.strSql).Tables[0].Rows)
+            {
+                Administrator item = this.RowToObject(row);
+                list.Add(item);
+            }
+            return list;
+        }
+
+        private Administrator RowToObject(DataRow dr)
+        {
+            return new Administrator { 
+                AdminNo = dr["AdminNo"].ToString(), 
+                Name = dr["Name"].ToString(), 
+                Password = dr["Password"].ToString()
+            };
+        }
+    }
+}

@@ -1,0 +1,167 @@
+namespace BookSales.UI
+{
+    using BookSales.Business;
+    using BookSales.DataAccess;
+    using BookSales.Util;
+    using System;
+    using System.Collections.Generic;
+    using System.Web.UI;
+    using System.Web.UI.WebControls;
+
+    public class BookQueryByType : Page
+    {
+        protected Button BtnFilter;
+        protected LinkButton BtnFirst;
+        protected LinkButton BtnGo;
+        protected LinkButton BtnLast;
+        protected LinkButton BtnNext;
+        protected LinkButton BtnPre;
+        protected CheckBoxList cblBookType;
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected System.Web.UI.WebControls.GridView GridView1;
+        protected Head Head1;
+        protected Label Label1;
+        protected Label Label2;
+        protected Label lblCount;
+        protected Label lblPageMessage;
+        protected TextBox tbxPage;
+
+        protected void BtnFilter_Click(object sender, EventArgs e)
+        {
+            this.Bind();
+        }
+
+        private void Bind()
+        {
+            string str = "";
+            foreach (ListItem item in this.cblBookType.Items)
+            {
+                if (item.Selected)
+                {
+                    str = str + "'" + item.Text + "',";
+                }
+            }
+            if (!string.IsNullOrEmpty(str))
+            {
+                str = str.Substring(0, str.Length - 1);
+                List<Book> booksByType = new BookDAO().GetBooksByType(str);
+                this.GridView1.DataSource = booksByType;
+                this.GridView1.DataBind();
+                this.ShowStats(booksByType.Count);
+            }
+            else
+            {
+                this.Alert("您至少选择一个图书类别！");
+            }
+        }
+
+        protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
+        {
+            try
+            {
+                int num = Convert.ToInt32(e.CommandArgument);
+                string str2 = this.GridView1.DataKeys[num].Value.ToString();
+                string commandName = e.CommandName;
+                if (commandName != null)
+                {
+                    if (commandName == "Detail")
+                    {
+                        base.Response.Redirect("BookInfo.aspx?isbn=" + str2);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public void LinkButton_Click(object sender, EventArgs e)
+        {
+            string commandArgument = ((LinkButton) sender).CommandArgument;
+            string str = commandArgument;
+            if (str != null)
+            {
+                if (!(str == "first"))
+                {
+                    if (str != "pre")
+                    {
+                        if (str == "next")
+                        {
+                            if (this.GridView1.PageIndex < (this.GridView1.PageCount - 1))
+                            {
+                                this.GridView1.PageIndex++;
+                            }
+                        }
+                        else if (str == "last")
+                        {
+                            this.GridView1.PageIndex = this.GridView1.PageCount - 1;
+                        }
+                        else if (str == "go")
+                        {
+                            try
+                            {
+                                int num = int.Parse(this.tbxPage.Text);
+                                if ((num <= this.GridView1.PageCount) && (num > 0))
+                                {
+                                    this.GridView1.PageIndex = num - 1;
+                                }
+                            }
+                            catch (FormatException exception)
+                            {
+                                this.Alert(exception.Message);
+                            }
+                        }
+                    }
+                    else if (this.GridView1.PageIndex > 0)
+                    {
+                        this.GridView1.PageIndex--;
+                    }
+                }
+                else
+                {
+                    this.GridView1.PageIndex = 0;
+                }
+            }
+            else
+            {
+                this.GridView1.PageIndex = this.GridView1.PageIndex;
+            }
+            this.Bind();
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!base.IsPostBack)
+            {
+                this.Bind();
+            }
+        }
+
+        private void ShowStats(int count)
+        {
+            if (this.GridView1.PageIndex == 0)
+            {
+                this.BtnFirst.Enabled = false;
+                this.BtnPre.Enabled = false;
+            }
+            else
+            {
+                this.BtnFirst.Enabled = true;
+                this.BtnPre.Enabled = true;
+            }
+            if ((this.GridView1.PageIndex == (this.GridView1.PageCount - 1)) || (this.GridView1.PageCount == 0))
+            {
+                this.BtnLast.Enabled = false;
+                this.BtnNext.Enabled = false;
+            }
+            else
+            {
+                this.BtnLast.Enabled = true;
+                this.BtnNext.Enabled = true;
+            }
+            this.lblPageMessage.Text = "页次：第" + (this.GridView1.PageIndex + 1) + "页/共" + this.GridView1.PageCount + "页　每页" + this.GridView1.PageSize.ToString();
+            this.lblCount.Text = "记录数：" + count.ToString();
+            this.tbxPage.Text = (this.GridView1.PageIndex + 1).ToString();
+        }
+    }
+}

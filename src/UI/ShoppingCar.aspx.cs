@@ -1,0 +1,93 @@
+namespace BookSales.UI
+{
+    using BookSales.Business;
+    using BookSales.DataAccess;
+    using BookSales.Util;
+    using System;
+    using System.Collections.Generic;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+    using System.Web.UI.WebControls;
+
+    public class ShoppingCar : Page
+    {
+        protected Button btnPayment;
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected Head Head1;
+        protected GridView GridView1;
+
+        protected void btnPayment_Click(object sender, EventArgs e)
+        {
+            OrderDAO rdao = new OrderDAO();
+            List<Shopping> shoppings = (List<Shopping>) this.Session["Cart"];
+            double num = 0.0;
+            foreach (Shopping shopping in shoppings)
+            {
+                num += (double) shopping.BookPrice * shopping.Amount;
+            }
+            Order order = new Order {
+                AdminNo = "",
+                Email = ((Member) this.Session["User"]).Email,
+                OrderDate = DateTime.Now,
+                OrderTotal = num
+            };
+            int orderID = rdao.Insert(order);
+            rdao.InsertOrderDetail(shoppings, orderID);
+            this.Alert("下单完成，请到收银台付款，请记住您的订单号为：" + orderID, "../Index.aspx");
+            this.Session["Cart"] = null;
+        }
+
+        private void BindData()
+        {
+            List<Shopping> shoppings = (List<Shopping>) this.Session["Cart"];
+            this.GridView1.DataSource = shoppings;
+            this.DataBind();
+        }
+
+        protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
+        {
+            try
+            {
+                int num = Convert.ToInt32(e.CommandArgument);
+                string str = this.GridView1.DataKeys[num].Value.ToString();
+                string commandName = e.CommandName;
+                if (commandName != null)
+                {
+                    if (commandName == "Del")
+                    {
+                        List<Shopping> shoppings = (List<Shopping>) this.Session["Cart"];
+                        foreach (Shopping shopping in shoppings)
+                        {
+                            if (shopping.ISBN.Equals(str))
+                            {
+                                shoppings.Remove(shopping);
+                                this.Session["Cart"] = shoppings;
+                                break;
+                            }
+                        }
+                        this.BindData();
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)
+        {
+            if ((e.Row.RowType == DataControlRowType.DataRow) && ((e.Row.RowState == DataControlRowState.Normal) || (e.Row.RowState == DataControlRowState.Alternate)))
+            {
+                ((LinkButton) e.Row.Cells[8].Controls[0]).Attributes.Add("onclick", "javascript:return confirm('你确认要移除：" + e.Row.Cells[1].Text + "吗?')");
+            }
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!this.IsPostBack)
+            {
+                this.BindData();
+            }
+        }
+    }
+}
