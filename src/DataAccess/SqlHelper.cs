@@ -31,10 +31,12 @@ namespace BookSales.DataAccess
         /// 更新数据库可以是对数据库中信息的更新、删除、添加等操作
         /// </summary>
         /// <param name="strSql">Sql语句</param>
-        public static void ExecuteNonQuery(string strSql)
+        /// <param name="parameters">Sql语句的参数</param>
+        public static void ExecuteNonQuery(string strSql, params SqlParameter[] parameters)
         {
             SqlConnection con = new SqlConnection(strConn);   //声明数据库的连接对象
             SqlCommand cmd = new SqlCommand(strSql, con); //根据Sql语句声明SqlCommand对象
+            cmd.Parameters.AddRange(parameters);
             try
             {
                 con.Open();
@@ -116,11 +118,13 @@ namespace BookSales.DataAccess
         /// 从数据库中查询数据信息
         /// </summary>
         /// <param name="strSql">Sql语句</param>
+        /// <param name="parameters">Sql语句的参数</param>
         /// <returns>数据库中查询到的数据信息集(DataSet类型)</returns>
-        public static DataSet ExecuteDataSet(string strSql)
+        public static DataSet ExecuteDataSet(string strSql, params SqlParameter[] parameters)
         {
             SqlConnection con = new SqlConnection(strConn);   //声明数据库的连接对象
             SqlDataAdapter cmd = new SqlDataAdapter(strSql, con); //直接根据Sql语句到数据库里面取得数据
+            cmd.SelectCommand.Parameters.AddRange(parameters);
             DataSet ds = new DataSet();
             try
             {

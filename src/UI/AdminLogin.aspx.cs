@@ -20,7 +20,7 @@ namespace BookSales.UI
 
         protected void btnCancle_Click(object sender, EventArgs e)
         {
-            base.Response.Redirect("../index.aspx");
+            base.Response.Redirect("../Index.aspx");
         }
 
         protected void btnLogin_Click(object sender, EventArgs e)
