@@ -71,5 +71,12 @@ namespace BookSales.Tests
             b.Submit("txtAcount", "admin", "txtPassword", "admin", "btnLogin", "登录");
             return b;
         }
+
+        /// <summary>Fills AddBook.aspx as the administrator does.</summary>
+        public Browser AddBook(string isbn, string name, string type = "计算机", string price = "10")
+        {
+            return Get("UI/AddBook.aspx").Submit("txtISBN", isbn, "txtBookName", name, "ddlBookType", type, "txtBookPrice", price,
+                "txtPublisher", "人民出版社", "txtPublishDate", "2020-01-02", "txtAuthor", "鲁迅", "btnAdd", "添加");
+        }
     }
 }
