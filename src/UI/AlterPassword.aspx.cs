@@ -51,6 +51,7 @@ namespace BookSales.UI
             try
             {
                 mdao.UpdatePassword(m.Email, txtPassword2.Text);
+                m.Password = txtPassword2.Text;
                 this.Alert("密码修改成功。", "UserCenter.aspx");
             }
             catch (Exception)

@@ -7,7 +7,7 @@ namespace BookSales.UI
 {
     public partial class HeadAdmin : System.Web.UI.UserControl
     {
-        protected void Page_Load(object sender, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             if (Session["Admin"] == null)
             {

@@ -72,6 +72,26 @@ namespace BookSales.Tests
             return b;
         }
 
+        public static Browser Member(string password = "123456")
+        {
+            var b = new Browser().Get("UI/Login.aspx");
+            b.Submit("txtEmail", "member@booksales.test", "txtPassword", password, "btnLogin", "登录");
+            return b;
+        }
+
+        /// <summary>Puts a book into the cart from BookInfo.aspx.</summary>
+        public Browser Buy(string isbn, int amount)
+        {
+            return Get("UI/BookInfo.aspx?isbn=" + isbn).Submit("txtAmount", amount.ToString(), "btnAdd", "放入购物车");
+        }
+
+        /// <summary>Places the cart's order from ShoppingCar.aspx; the order number that the alert tells.</summary>
+        public string PlaceOrder()
+        {
+            Get("UI/ShoppingCar.aspx").Submit("btnPayment", "下单");
+            return Regex.Match(Alert, "下单完成，请到收银台付款，请记住您的订单号为：([0-9]+)$").Groups[1].Value;
+        }
+
         /// <summary>Fills AddBook.aspx as the administrator does.</summary>
         public Browser AddBook(string isbn, string name, string type = "计算机", string price = "10")
         {
