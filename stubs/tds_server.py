@@ -198,8 +198,6 @@ class Handler(socketserver.BaseRequestHandler):
                     self.send(error(str(e)) + done(0x02))
                     continue
                 self.send(execute(sql, params))
-            elif kind == 0x06:  # ATTENTION
-                self.send(done(0x20))
 
 
 class Server(socketserver.ThreadingTCPServer):

@@ -36,7 +36,6 @@ namespace BookSales.UI
             try
             {
                 new MemberDAO().Update(member);
-                base.Session["User"] = member;
                 this.Alert("信息修改成功。", "UserCenter.aspx");
             }
             catch (Exception)
