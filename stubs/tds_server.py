@@ -26,6 +26,7 @@ identity_tables = {}  # table name (lower case) -> its columns but the identity 
 def to_sqlite(sql):
     """The few T-SQL forms that SQLite reads otherwise."""
     sql = re.sub(r"(?<![\w'])N'", "'", sql)
+    sql = re.sub(r"\bscope_identity\s*\(\s*\)", "last_insert_rowid()", sql, flags=re.I)
     sql = re.sub(r"\bint\s+identity\s*\(\s*1\s*,\s*1\s*\)\s*primary\s+key", "integer primary key autoincrement", sql, flags=re.I)
     m = re.match(r"\s*insert\s+into\s+\[?(\w+)\]?\s+values\b", sql, re.I)
     if m and m.group(1).lower() in identity_tables:
@@ -97,16 +98,22 @@ def result_set(names, rows):
 
 
 def execute(sql, params=None):
-    """Runs one statement; the answer's tokens."""
+    """Runs a batch's statements, split at semicolons outside quotes; the answer's tokens."""
+    statements = [s for s in re.findall(r"(?:'[^']*'|[^;'])+", sql) if s.strip()] or [sql]
+    out = b""
     with lock:
-        try:
-            cur = db.execute(to_sqlite(sql), params or {})
-            if cur.description is None:
-                return done(0x10, max(cur.rowcount, 0))
-            rows = cur.fetchall()
-            return result_set([d[0] for d in cur.description], rows) + done(0x10, len(rows))
-        except sqlite3.Error as e:
-            return error(str(e)) + done(0x02)
+        for i, statement in enumerate(statements):
+            status = 0x10 if i == len(statements) - 1 else 0x11  # DONE_COUNT, DONE_MORE but for the last
+            try:
+                cur = db.execute(to_sqlite(statement), params or {})
+                if cur.description is None:
+                    out += done(status, max(cur.rowcount, 0))
+                    continue
+                rows = cur.fetchall()
+                out += result_set([d[0] for d in cur.description], rows) + done(status, len(rows))
+            except sqlite3.Error as e:
+                return out + error(str(e)) + done(0x02)
+    return out
 
 
 def read_rpc(data):

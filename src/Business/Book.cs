@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using BookSales.DataAccess;
 
 namespace BookSales.Business
@@ -18,7 +19,7 @@ namespace BookSales.Business
         {
             get
             {
-                return "Insert into Book Values ('" + SqlHelper.Escape(_ISBN) + "','" + SqlHelper.Escape(_BookName) + "','" + SqlHelper.Escape(_BookType) + "','" + _BookPrice + "','" + SqlHelper.Escape(_Publisher) + "','" + _PublishDate + "','" + SqlHelper.Escape(_Author) + "') ";
+                return "Insert into Book Values ('" + SqlHelper.Escape(_ISBN) + "','" + SqlHelper.Escape(_BookName) + "','" + SqlHelper.Escape(_BookType) + "','" + _BookPrice?.ToString(CultureInfo.InvariantCulture) + "','" + SqlHelper.Escape(_Publisher) + "','" + _PublishDate?.ToString("s") + "','" + SqlHelper.Escape(_Author) + "') ";
             }
         }
 
@@ -26,8 +27,8 @@ namespace BookSales.Business
         {
             get
             {
-                return "Update Book Set BookName = '" + SqlHelper.Escape(_BookName) + "',BookType = '" + SqlHelper.Escape(_BookType) + "', BookPrice = '" + _BookPrice.ToString() 
-                    + "', Publisher = '" + SqlHelper.Escape(_Publisher) + "',PublishDate = '" + _PublishDate.ToString() + "', Author = '" + SqlHelper.Escape(_Author) + "' Where ISBN = '" + SqlHelper.Escape(_ISBN) + "'";
+                return "Update Book Set BookName = '" + SqlHelper.Escape(_BookName) + "',BookType = '" + SqlHelper.Escape(_BookType) + "', BookPrice = '" + _BookPrice?.ToString(CultureInfo.InvariantCulture) 
+                    + "', Publisher = '" + SqlHelper.Escape(_Publisher) + "',PublishDate = '" + _PublishDate?.ToString("s") + "', Author = '" + SqlHelper.Escape(_Author) + "' Where ISBN = '" + SqlHelper.Escape(_ISBN) + "'";
             }
         }
 

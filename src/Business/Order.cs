@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using BookSales.DataAccess;
 
 
@@ -18,7 +19,7 @@ namespace BookSales.Business
         {
             get
             {
-                return "Insert into [Order] Values ('" + _OrderDate + "','" + SqlHelper.Escape(_Email) + "','" + SqlHelper.Escape(_AdminNo) + "','" + _OrderTotal + "') ";
+                return "Insert into [Order] Values ('" + _OrderDate.ToString("s") + "','" + SqlHelper.Escape(_Email) + "','" + SqlHelper.Escape(_AdminNo) + "','" + _OrderTotal.ToString(CultureInfo.InvariantCulture) + "') ";
             }
         }
 
@@ -26,7 +27,7 @@ namespace BookSales.Business
         {
             get
             {
-                return "Update [Order] Set OrderDate = '" + _OrderDate + "',Email = '" + SqlHelper.Escape(_Email) + "', AdminNo = '" + SqlHelper.Escape(_AdminNo) + "', OrderTotal = '" + _OrderTotal + "' Where OrderID = '" + _OrderID + "'";
+                return "Update [Order] Set OrderDate = '" + _OrderDate.ToString("s") + "',Email = '" + SqlHelper.Escape(_Email) + "', AdminNo = '" + SqlHelper.Escape(_AdminNo) + "', OrderTotal = '" + _OrderTotal.ToString(CultureInfo.InvariantCulture) + "' Where OrderID = '" + _OrderID + "'";
             }
         }
 

@@ -23,8 +23,7 @@ namespace BookSales.DataAccess
             int orderId = 0;
             try
             {
-                SqlHelper.ExecuteNonQuery(o.SqlInsert);
-                orderId = int.Parse(SqlHelper.ExecuteScalar("SELECT Max(OrderID) from [Order] ").ToString());
+                orderId = int.Parse(SqlHelper.ExecuteScalar(o.SqlInsert + "; SELECT SCOPE_IDENTITY()").ToString());
             }
             catch (Exception e)
             {

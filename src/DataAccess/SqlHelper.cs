@@ -89,7 +89,7 @@ namespace BookSales.DataAccess
         /// 从数据库中查询数据信息
         /// </summary>
         /// <param name="strSql">Sql语句</param>
-        /// <returns>数据库中查询到的数据信息集(SqlDataReader类型)</returns>
+        /// <returns>数据库中查询到的数据信息集(SqlDataReader类型)，关闭它时连接随之关闭</returns>
         public static SqlDataReader ExecuteReader(string strSql)
         {
             SqlDataReader dr = null;
@@ -98,18 +98,17 @@ namespace BookSales.DataAccess
             try
             {
                 con.Open();
-                dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception e)
             {
+                con.Close();
                 throw e;
             }
             finally
             {
                 cmd.Dispose();
                 cmd = null;
-                con.Close();
-                con = null;
             }
             return dr;
         }

@@ -76,20 +76,20 @@ namespace BookSales.UI
                 return;
             }
 
-            //组装对象
-            Book b = new Book();
-            b.ISBN = txtISBN.Text.Trim();
-            b.BookName = txtBookName.Text.Trim();
-            b.BookType = ddlBookType.SelectedItem.Text;
-            b.BookPrice = double.Parse(txtBookPrice.Text.Trim());
-            b.Publisher = txtPublisher.Text.Trim();
-            b.PublishDate = DateTime.Parse(txtPublishDate.Text.Trim());
-            b.Author = txtAuthor.Text.Trim();
-
-            BookSales.DataAccess.BookDAO bdao = new BookSales.DataAccess.BookDAO();
             try
             {
-                if (Request["isbn"] == null)
+                //组装对象
+                Book b = new Book();
+                b.ISBN = txtISBN.Text.Trim();
+                b.BookName = txtBookName.Text.Trim();
+                b.BookType = ddlBookType.SelectedItem.Text;
+                b.BookPrice = double.Parse(txtBookPrice.Text.Trim());
+                b.Publisher = txtPublisher.Text.Trim();
+                b.PublishDate = DateTime.Parse(txtPublishDate.Text.Trim());
+                b.Author = txtAuthor.Text.Trim();
+
+                BookSales.DataAccess.BookDAO bdao = new BookSales.DataAccess.BookDAO();
+                if (Request["isbn"] == null || bdao.GetBook(Request["isbn"]) == null)
                 {
                     bdao.Insert(b);
                     this.Alert("新书添加成功，确定跳转到图书列表。", "ListBook.aspx");

@@ -46,6 +46,10 @@ namespace BookSales.UI
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (base.Session["User"] == null)
+            {
+                base.Response.Redirect("Login.aspx");
+            }
             if (!this.IsPostBack)
             {
                 Member member = (Member) base.Session["User"];

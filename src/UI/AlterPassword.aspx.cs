@@ -17,6 +17,10 @@ namespace BookSales.UI
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["User"] == null)
+            {
+                Response.Redirect("Login.aspx");
+            }
             if (!IsPostBack)
             {
                 Member m = (Member)Session["User"];

@@ -20,6 +20,15 @@ namespace BookSales.UI
         {
             OrderDAO rdao = new OrderDAO();
             List<Shopping> shoppings = (List<Shopping>) this.Session["Cart"];
+            if (this.Session["User"] == null)
+            {
+                base.Response.Redirect("Login.aspx");
+            }
+            if ((shoppings == null) || (shoppings.Count == 0))
+            {
+                this.Alert("购物车为空！");
+                return;
+            }
             double num = 0.0;
             foreach (Shopping shopping in shoppings)
             {
@@ -71,6 +80,7 @@ namespace BookSales.UI
             }
             catch (Exception)
             {
+                this.Alert("移除出错，请查找原因。");
             }
         }
 

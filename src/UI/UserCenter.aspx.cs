@@ -33,6 +33,10 @@ namespace BookSales.UI
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (base.Session["User"] == null)
+            {
+                base.Response.Redirect("Login.aspx");
+            }
             Member member = (Member) base.Session["User"];
             this.lblEmail.Text = member.Email;
             this.lblSex.Text = member.Sex;

@@ -70,6 +70,7 @@ namespace BookSales.Tests
             Assert.Contains("self.location='ListBook.aspx'", b.Html);
             Assert.Contains("呐喊", b.Get("UI/ListBook.aspx").Submit("txtBookName", "呐喊", "BtnFilter", "查询").Html);
             Assert.Equal("输入信息有误，请重新输入！", b.AddBook("A-1", "彷徨").Alert);
+            Assert.Equal("输入信息有误，请重新输入！", b.AddBook("A-2", "野草", "文学", "二十").Alert);
         }
 
         [Fact]

@@ -71,6 +71,7 @@ namespace BookSales.Tests
             b.Click("GridView1", "Del$0");
             Assert.DoesNotContain("围城", b.Html);
             Assert.Contains("边城", b.Html);
+            Assert.Equal("/UI/Login.aspx", b.Submit("btnPayment", "下单").Location);
         }
 
         [Fact]
@@ -82,12 +83,22 @@ namespace BookSales.Tests
             Assert.NotEqual("", orderId);
             Assert.Contains("self.location='../Index.aspx'", b.Html);
             Assert.DoesNotContain("<td>O-1</td>", b.Get("UI/ShoppingCar.aspx").Html);
+            Assert.Equal("购物车为空！", b.Submit("btnPayment", "下单").Alert);
 
             var admin = Browser.Admin().Get("UI/OrderCheckout.aspx?orderid=" + orderId);
             Assert.Contains("<span id=\"lblOrderTotal\">55</span>", admin.Html);
             Assert.Contains("<span id=\"lblEmail\">member@booksales.test</span>", admin.Html);
             Assert.Matches("<td>O-1</td><td>家</td>.*<td>2</td>", admin.Html);
             Assert.Matches("<td>O-2</td><td>春</td>.*<td>3</td>", admin.Html);
+        }
+
+        [Fact]
+        public void OrdersPlacedAtOnceGetNumbersOfTheirOwn()
+        {
+            Browser.Admin().AddBook("OA-1", "四世同堂");
+            var members = Enumerable.Range(0, 10).Select(i => Browser.Member().Buy("OA-1", 1)).ToList();
+            var orders = members.Select(b => Task.Factory.StartNew(b.PlaceOrder, TaskCreationOptions.LongRunning)).ToArray();
+            Assert.Equal(orders.Length, orders.Select(t => t.Result).Distinct().Count());
         }
 
         [Fact]
