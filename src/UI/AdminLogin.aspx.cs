@@ -35,8 +35,8 @@ namespace BookSales.UI
             }
             else
             {
-                AdministratorDAO rdao = new AdministratorDAO();
-                Administrator administrator = rdao.GetAdministrator(this.txtAcount.Text.Trim(), this.txtPassword.Text.Trim());
+                AdministratorDAO adao = new AdministratorDAO();
+                Administrator administrator = adao.GetAdministrator(this.txtAcount.Text.Trim(), this.txtPassword.Text.Trim());
                 if (administrator == null)
                 {
                     this.Alert("用户名或密码错误！", "txtAcount");

@@ -41,15 +41,15 @@ namespace BookSales.UI
 
         private void Bind(string bookname)
         {
-            BookDAO list = new BookDAO();
+            BookDAO bdao = new BookDAO();
             List<Book> books;
             if (string.IsNullOrEmpty(bookname))
             {
-                books = list.GetBooks();
+                books = bdao.GetBooks();
             }
             else
             {
-                books = list.GetBooks(bookname);
+                books = bdao.GetBooks(bookname);
             }
             this.GridView1.DataSource = books;
             this.GridView1.DataBind();
@@ -71,8 +71,8 @@ namespace BookSales.UI
                         {
                             try
                             {
-                                BookDAO rdao = new BookDAO();
-                                rdao.Delete(str);
+                                BookDAO bdao = new BookDAO();
+                                bdao.Delete(str);
                                 this.Bind("");
                             }
                             catch

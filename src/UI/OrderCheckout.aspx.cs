@@ -25,10 +25,10 @@ namespace BookSales.UI
         {
             string orderID = this.Request["orderid"];
             Administrator administrator = (Administrator) this.Session["Admin"];
-            OrderDAO rdao = new OrderDAO();
+            OrderDAO odao = new OrderDAO();
             try
             {
-                rdao.OrderCheckout(orderID, administrator.AdminNo);
+                odao.OrderCheckout(orderID, administrator.AdminNo);
                 this.Alert("结帐完成，谢谢！", "OrderList.aspx");
             }
             catch
@@ -48,8 +48,8 @@ namespace BookSales.UI
 
         private void BindData(string orderID)
         {
-            OrderDAO rdao = new OrderDAO();
-            Order order = rdao.GetOrder(orderID);
+            OrderDAO odao = new OrderDAO();
+            Order order = odao.GetOrder(orderID);
             this.lblOrderID.Text = order.OrderID.ToString();
             this.lblTOrderDate.Text = order.OrderDate.ToShortDateString();
             this.lblEmail.Text = order.Email;
@@ -58,7 +58,7 @@ namespace BookSales.UI
             {
                 this.btnCheckout.Visible = false;
             }
-            List<Shopping> orderDetail = rdao.GetOrderDetail(orderID);
+            List<Shopping> orderDetail = odao.GetOrderDetail(orderID);
             this.GridView1.DataSource = orderDetail;
             this.DataBind();
         }

@@ -15,21 +15,21 @@ namespace BookSales.UI
 
         private void BindData()
         {
-            OrderDAO rdao = new OrderDAO();
+            OrderDAO odao = new OrderDAO();
             List<Order> orders;
             switch (this.rblOrders.SelectedValue)
             {
                 case "Handling":
-                    orders = rdao.GetOrdersHandling();
+                    orders = odao.GetOrdersHandling();
                     break;
                 case "Handled":
-                    orders = rdao.GetOrdersHandled();
+                    orders = odao.GetOrdersHandled();
                     break;
                 case "Mine":
-                    orders = rdao.GetOrdersHandled(((Administrator) this.Session["Admin"]).AdminNo);
+                    orders = odao.GetOrdersHandled(((Administrator) this.Session["Admin"]).AdminNo);
                     break;
                 default:
-                    orders = rdao.GetOrders();
+                    orders = odao.GetOrders();
                     break;
             }
             this.GridView1.DataSource = orders;

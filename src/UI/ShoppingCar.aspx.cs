@@ -18,7 +18,7 @@ namespace BookSales.UI
 
         protected void btnPayment_Click(object sender, EventArgs e)
         {
-            OrderDAO rdao = new OrderDAO();
+            OrderDAO odao = new OrderDAO();
             List<Shopping> shoppings = (List<Shopping>) this.Session["Cart"];
             if (this.Session["User"] == null)
             {
@@ -40,8 +40,8 @@ namespace BookSales.UI
                 OrderDate = DateTime.Now,
                 OrderTotal = num
             };
-            int orderID = rdao.Insert(order);
-            rdao.InsertOrderDetail(shoppings, orderID);
+            int orderID = odao.Insert(order);
+            odao.InsertOrderDetail(shoppings, orderID);
             this.Alert("下单完成，请到收银台付款，请记住您的订单号为：" + orderID, "../Index.aspx");
             this.Session["Cart"] = null;
         }
