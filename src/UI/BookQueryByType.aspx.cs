@@ -33,18 +33,18 @@ namespace BookSales.UI
 
         private void Bind()
         {
-            string str = "";
+            string types = "";
             foreach (ListItem item in this.cblBookType.Items)
             {
                 if (item.Selected)
                 {
-                    str = str + "'" + item.Text + "',";
+                    types = types + "'" + item.Text + "',";
                 }
             }
-            if (!string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(types))
             {
-                str = str.Substring(0, str.Length - 1);
-                List<Book> booksByType = new BookDAO().GetBooksByType(str);
+                types = types.Substring(0, types.Length - 1);
+                List<Book> booksByType = new BookDAO().GetBooksByType(types);
                 this.GridView1.DataSource = booksByType;
                 this.GridView1.DataBind();
                 this.ShowStats(booksByType.Count);
@@ -59,14 +59,14 @@ namespace BookSales.UI
         {
             try
             {
-                int num = Convert.ToInt32(e.CommandArgument);
-                string str2 = this.GridView1.DataKeys[num].Value.ToString();
+                int index = Convert.ToInt32(e.CommandArgument);
+                string isbn = this.GridView1.DataKeys[index].Value.ToString();
                 string commandName = e.CommandName;
                 if (commandName != null)
                 {
                     if (commandName == "Detail")
                     {
-                        base.Response.Redirect("BookInfo.aspx?isbn=" + str2);
+                        base.Response.Redirect("BookInfo.aspx?isbn=" + isbn);
                     }
                 }
             }
@@ -78,32 +78,31 @@ namespace BookSales.UI
         public void LinkButton_Click(object sender, EventArgs e)
         {
             string commandArgument = ((LinkButton) sender).CommandArgument;
-            string str = commandArgument;
-            if (str != null)
+            if (commandArgument != null)
             {
-                if (!(str == "first"))
+                if (commandArgument != "first")
                 {
-                    if (str != "pre")
+                    if (commandArgument != "pre")
                     {
-                        if (str == "next")
+                        if (commandArgument == "next")
                         {
                             if (this.GridView1.PageIndex < (this.GridView1.PageCount - 1))
                             {
                                 this.GridView1.PageIndex++;
                             }
                         }
-                        else if (str == "last")
+                        else if (commandArgument == "last")
                         {
                             this.GridView1.PageIndex = this.GridView1.PageCount - 1;
                         }
-                        else if (str == "go")
+                        else if (commandArgument == "go")
                         {
                             try
                             {
-                                int num = int.Parse(this.tbxPage.Text);
-                                if ((num <= this.GridView1.PageCount) && (num > 0))
+                                int page = int.Parse(this.tbxPage.Text);
+                                if ((page <= this.GridView1.PageCount) && (page > 0))
                                 {
-                                    this.GridView1.PageIndex = num - 1;
+                                    this.GridView1.PageIndex = page - 1;
                                 }
                             }
                             catch (FormatException exception)

@@ -60,8 +60,8 @@ namespace BookSales.UI
         {
             try
             {
-                int num = Convert.ToInt32(e.CommandArgument);
-                string str = this.GridView1.DataKeys[num].Value.ToString();
+                int index = Convert.ToInt32(e.CommandArgument);
+                string isbn = this.GridView1.DataKeys[index].Value.ToString();
                 string commandName = e.CommandName;
                 if (commandName != null)
                 {
@@ -72,7 +72,7 @@ namespace BookSales.UI
                             try
                             {
                                 BookDAO bdao = new BookDAO();
-                                bdao.Delete(str);
+                                bdao.Delete(isbn);
                                 this.Bind("");
                             }
                             catch
@@ -83,7 +83,7 @@ namespace BookSales.UI
                     }
                     else
                     {
-                        base.Response.Redirect("AddBook.aspx?isbn=" + str);
+                        base.Response.Redirect("AddBook.aspx?isbn=" + isbn);
                     }
                 }
             }
@@ -103,32 +103,31 @@ namespace BookSales.UI
         public void LinkButton_Click(object sender, EventArgs e)
         {
             string commandArgument = ((LinkButton) sender).CommandArgument;
-            string str = commandArgument;
-            if (str != null)
+            if (commandArgument != null)
             {
-                if (!(str == "first"))
+                if (commandArgument != "first")
                 {
-                    if (str != "pre")
+                    if (commandArgument != "pre")
                     {
-                        if (str == "next")
+                        if (commandArgument == "next")
                         {
                             if (this.GridView1.PageIndex < (this.GridView1.PageCount - 1))
                             {
                                 this.GridView1.PageIndex++;
                             }
                         }
-                        else if (str == "last")
+                        else if (commandArgument == "last")
                         {
                             this.GridView1.PageIndex = this.GridView1.PageCount - 1;
                         }
-                        else if (str == "go")
+                        else if (commandArgument == "go")
                         {
                             try
                             {
-                                int num = int.Parse(this.tbxPage.Text);
-                                if ((num <= this.GridView1.PageCount) && (num > 0))
+                                int page = int.Parse(this.tbxPage.Text);
+                                if ((page <= this.GridView1.PageCount) && (page > 0))
                                 {
-                                    this.GridView1.PageIndex = num - 1;
+                                    this.GridView1.PageIndex = page - 1;
                                 }
                             }
                             catch (FormatException exception)

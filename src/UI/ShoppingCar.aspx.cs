@@ -29,16 +29,16 @@ namespace BookSales.UI
                 this.Alert("购物车为空！");
                 return;
             }
-            double num = 0.0;
+            double total = 0.0;
             foreach (Shopping shopping in shoppings)
             {
-                num += (double) shopping.BookPrice * shopping.Amount;
+                total += shopping.BookPrice * shopping.Amount;
             }
             Order order = new Order {
                 AdminNo = "",
                 Email = ((Member) this.Session["User"]).Email,
                 OrderDate = DateTime.Now,
-                OrderTotal = num
+                OrderTotal = total
             };
             int orderID = odao.Insert(order);
             odao.InsertOrderDetail(shoppings, orderID);
@@ -57,8 +57,8 @@ namespace BookSales.UI
         {
             try
             {
-                int num = Convert.ToInt32(e.CommandArgument);
-                string str = this.GridView1.DataKeys[num].Value.ToString();
+                int index = Convert.ToInt32(e.CommandArgument);
+                string isbn = this.GridView1.DataKeys[index].Value.ToString();
                 string commandName = e.CommandName;
                 if (commandName != null)
                 {
@@ -67,7 +67,7 @@ namespace BookSales.UI
                         List<Shopping> shoppings = (List<Shopping>) this.Session["Cart"];
                         foreach (Shopping shopping in shoppings)
                         {
-                            if (shopping.ISBN.Equals(str))
+                            if (shopping.ISBN.Equals(isbn))
                             {
                                 shoppings.Remove(shopping);
                                 this.Session["Cart"] = shoppings;
