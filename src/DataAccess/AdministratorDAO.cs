@@ -17,10 +17,10 @@ namespace BookSales.DataAccess
         public Administrator GetAdministrator(string no)
         {
             this.strSql = "select * from Administrator Where AdminNo = '" + Escape(no) + "'";
-            DataSet set = SqlHelper.ExecuteDataSet(this.strSql);
-            if ((set != null) && (set.Tables[0].Rows.Count != 0))
+            DataSet ds = SqlHelper.ExecuteDataSet(this.strSql);
+            if ((ds != null) && (ds.Tables[0].Rows.Count != 0))
             {
-                return this.RowToObject(set.Tables[0].Rows[0]);
+                return this.RowToObject(ds.Tables[0].Rows[0]);
             }
             return null;
         }
@@ -28,24 +28,23 @@ namespace BookSales.DataAccess
         public Administrator GetAdministrator(string no, string pwd)
         {
             this.strSql = "select * from Administrator Where AdminNo = '" + Escape(no) + "' and Password = '" + Escape(pwd) + "'";
-            DataSet set = SqlHelper.ExecuteDataSet(this.strSql);
-            if ((set != null) && (set.Tables[0].Rows.Count != 0))
+            DataSet ds = SqlHelper.ExecuteDataSet(this.strSql);
+            if ((ds != null) && (ds.Tables[0].Rows.Count != 0))
             {
-                return this.RowToObject(set.Tables[0].Rows[0]);
+                return this.RowToObject(ds.Tables[0].Rows[0]);
             }
             return null;
         }
 
         public List<Administrator> GetAdministrators()
         {
-            List<Administrator> list = new List<Administrator>();
+            List<Administrator> administrators = new List<Administrator>();
             this.strSql = "select * from Administrator";
             foreach (DataRow row in SqlHelper.ExecuteDataSet(this.strSql).Tables[0].Rows)
             {
-                Administrator item = this.RowToObject(row);
-                list.Add(item);
+                administrators.Add(this.RowToObject(row));
             }
-            return list;
+            return administrators;
         }
 
         private Administrator RowToObject(DataRow dr)

@@ -30,10 +30,10 @@ namespace BookSales.DataAccess
         public Member GetMember(string email)
         {
             this.strSql = "select * from Member Where Email = '" + Escape(email) + "'";
-            DataSet set = SqlHelper.ExecuteDataSet(this.strSql);
-            if ((set != null) && (set.Tables[0].Rows.Count != 0))
+            DataSet ds = SqlHelper.ExecuteDataSet(this.strSql);
+            if ((ds != null) && (ds.Tables[0].Rows.Count != 0))
             {
-                return this.RowToObject(set.Tables[0].Rows[0]);
+                return this.RowToObject(ds.Tables[0].Rows[0]);
             }
             return null;
         }
@@ -41,24 +41,23 @@ namespace BookSales.DataAccess
         public Member GetMember(string email, string pwd)
         {
             this.strSql = "select * from Member Where Email = '" + Escape(email) + "' and [Password] = '" + Escape(pwd) + "'";
-            DataSet set = SqlHelper.ExecuteDataSet(this.strSql);
-            if ((set != null) && (set.Tables[0].Rows.Count != 0))
+            DataSet ds = SqlHelper.ExecuteDataSet(this.strSql);
+            if ((ds != null) && (ds.Tables[0].Rows.Count != 0))
             {
-                return this.RowToObject(set.Tables[0].Rows[0]);
+                return this.RowToObject(ds.Tables[0].Rows[0]);
             }
             return null;
         }
 
         public List<Member> GetMembers()
         {
-            List<Member> list = new List<Member>();
+            List<Member> members = new List<Member>();
             this.strSql = "select * from Member";
             foreach (DataRow row in SqlHelper.ExecuteDataSet(this.strSql).Tables[0].Rows)
             {
-                Member item = this.RowToObject(row);
-                list.Add(item);
+                members.Add(this.RowToObject(row));
             }
-            return list;
+            return members;
         }
 
         public void Insert(Member m)
